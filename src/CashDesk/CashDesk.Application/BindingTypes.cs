@@ -1,0 +1,7 @@
+namespace CashDesk;
+
+public enum BindingTypes
+{
+    Single,
+    Multiple,
+}

@@ -1,0 +1,6 @@
+namespace CashDesk.Application.Identity;
+
+public interface IUserDataService
+{
+    Task<UserData> GetUserDataAsync(Guid userId);
+}

@@ -1,0 +1,6 @@
+namespace CashDesk.Application.Identity;
+
+public class UserData
+{
+    public Guid? SelectedStoreId { get; set; }
+}

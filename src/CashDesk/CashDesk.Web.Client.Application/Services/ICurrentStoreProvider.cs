@@ -1,0 +1,6 @@
+namespace CashDesk.Web.Client.Application.Services;
+
+public interface ICurrentStoreProvider
+{
+    Task<Guid?> GetStoreIdAsync();
+}

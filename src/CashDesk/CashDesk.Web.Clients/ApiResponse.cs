@@ -1,0 +1,3 @@
+namespace CashDesk.Web.Clients;
+
+public record ApiResponse<T>(bool Success, T Content);

@@ -1,0 +1,6 @@
+namespace CashDesk.Web.Clients;
+
+public interface IWebApiClientProvider
+{
+    Task<IWebApiClient> GetWebApiClientAsync(Guid organisationId);
+}

@@ -1,0 +1,6 @@
+namespace CashDesk.Web.Components.States;
+
+public interface IEnvironmentState
+{
+    Guid? ProfileId { get; set; }
+}

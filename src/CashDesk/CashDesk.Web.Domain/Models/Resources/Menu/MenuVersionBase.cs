@@ -1,0 +1,7 @@
+namespace CashDesk.Web.Domain.Models.Resources.Menu;
+
+public class MenuVersionBase
+{
+    public Guid Id     { get; set; }
+    public Guid MenuId { get; set; }
+}
