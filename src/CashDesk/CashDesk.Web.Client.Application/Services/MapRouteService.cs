@@ -30,7 +30,7 @@ public class MapRouteService : IMapRouteService
          || to.Y == 0)
             return null;
 
-        string url = $"{_mapRouterOptions.ApiUrl}{from.X},{from.Y};{to.X},{to.Y}{_mapRouterOptions.UrlParameters}";
+        string url = FormattableString.Invariant($"{_mapRouterOptions.ApiUrl}{from.X},{from.Y};{to.X},{to.Y}{_mapRouterOptions.UrlParameters}");
         var response = await _httpClient.GetAsync(url);
         if (!response.IsSuccessStatusCode)
             return null;

@@ -45,7 +45,7 @@ public class MenuService : IMenuService
                 }
             }
 
-            return menus!;
+            return menus ?? [];
         }
         finally
         {
