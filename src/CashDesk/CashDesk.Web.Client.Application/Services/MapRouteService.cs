@@ -39,7 +39,6 @@ public class MapRouteService : IMapRouteService
         using var reader  = new StreamReader(contentStream);
 
         var content           = await reader.ReadToEndAsync();
-        var responseObject = JsonConvert.DeserializeObject<RouteHeader>(content);
-        return responseObject;
+        return JsonConvert.DeserializeObject<RouteHeader>(content);
     }
 }

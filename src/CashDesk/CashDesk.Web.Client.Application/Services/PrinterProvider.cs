@@ -47,12 +47,12 @@ internal class PrinterProvider : IPrinterProvider
         if (storeId.IsNullOrEmpty())
             return null;
 
-        var profiles = await GetProfilesAsync(storeId!.Value);
+        var profiles = await GetProfilesAsync(storeId.Value);
         var selectedProfile = _environmentState.ProfileId;
 
         if (selectedProfile.IsNotNullOrEmpty())
         {
-            await _profilePrinterSettings.SetProfileScopeAsync(selectedProfile!.Value);
+            await _profilePrinterSettings.SetProfileScopeAsync(selectedProfile.Value);
             return _profilePrinterSettings.SelectedCustomerPrinterId;
         }
 
@@ -71,7 +71,7 @@ internal class PrinterProvider : IPrinterProvider
         if (storeId.IsNullOrEmpty())
             return null;
 
-        await _storeIdentitySettings.SetStoreScopeAsync(storeId!.Value);
+        await _storeIdentitySettings.SetStoreScopeAsync(storeId.Value);
 
         return _storeIdentitySettings.SelectedKitchenPrinterId;
     }
@@ -82,7 +82,7 @@ internal class PrinterProvider : IPrinterProvider
         if (storeId.IsNullOrEmpty())
             return null;
 
-        await _storeIdentitySettings.SetStoreScopeAsync(storeId!.Value);
+        await _storeIdentitySettings.SetStoreScopeAsync(storeId.Value);
 
         return _storeIdentitySettings.SelectedLabelReceiptPrinterId;
     }

@@ -34,7 +34,7 @@ public class ProfileService : IProfileService
         }
 
         var client  = await _webApiClientProvider.GetWebApiClientAsync(_remoteOrganisationOptions.OrganisationId);
-        var profile = await client.Stores.Profiles.GetAsync(storeId, selectedProfileId!.Value);
+        var profile = await client.Stores.Profiles.GetAsync(storeId, selectedProfileId.Value);
 
         if (!profile.Success || profile.Content.IsNull())
         {
@@ -42,7 +42,7 @@ public class ProfileService : IProfileService
         }
         else
         {
-            await _clientSettingsManager.SetProfileScopeAsync(selectedProfileId!.Value);
+            await _clientSettingsManager.SetProfileScopeAsync(selectedProfileId.Value);
         }
     }
 

@@ -38,7 +38,7 @@ public class UpdateSettingScopesWhenLoggedInEventHandler : IEventHandler
             {
                 await _clientSettingsManager.SetStoreScopeAsync(userData.SelectedStoreId.Value);
 
-                await _profileService.VerifySelectedProfile(userData.SelectedStoreId!.Value);
+                await _profileService.VerifySelectedProfile(userData.SelectedStoreId.Value);
             }
         }
     }
